@@ -1,0 +1,17 @@
+using System.Windows;
+
+namespace ValraLor
+{
+    public partial class MessageBox_OKButton : Window
+    {
+        public MessageBox_OKButton()
+        {
+            InitializeComponent();
+        }
+        public static void Show(string text)
+        {
+            MessageBox_OKButton exceptionBox = new MessageBox_OKButton();
+
+        }
+    }
+}
