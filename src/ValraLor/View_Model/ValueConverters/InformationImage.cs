@@ -1,4 +1,4 @@
-using ValraLor.Controller.Information;
+using static ValraLor.Controller.Information;
 
 namespace ValraLor.ValueConverters.MessageboxImageTypes
 {

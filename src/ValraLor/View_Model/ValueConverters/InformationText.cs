@@ -1,4 +1,4 @@
-using ValraLor.Controller.Information;
+using static ValraLor.Controller.Information;
 using ValraLor.ViewModel;
 
 namespace ValraLor.ValueConverters.MessageboxTextTypes

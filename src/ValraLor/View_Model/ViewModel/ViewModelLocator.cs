@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight;
-using Microsoft.Practices.ServiceLocation;
 
 
 namespace ValraLor.ViewModel
