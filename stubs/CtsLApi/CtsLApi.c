@@ -70,6 +70,10 @@ int LDownloadKeyboardCode(short hConnect, char keyboardType, const char *fileCod
     {
         return L_OPEN_NOT_DONE;
     }
+    if (folder == NULL)
+    {
+        return L_PERIPHERAL_NOT_FOUND;
+    }
     if (keyboardType < 1 || keyboardType > 4)
     {
         return L_INVALID_KEYBOARD;
@@ -84,8 +88,8 @@ int LDownloadKeyboardCode(short hConnect, char keyboardType, const char *fileCod
         return L_OPEN_FILE_ERROR_OR_NOT_FOUND;
     }
 
-    snprintf(memoryPath, sizeof memoryPath, "%s/keyboard.mem", folder != NULL ? folder : "");
-    memory = folder != NULL ? fopen(memoryPath, "wb") : NULL;
+    snprintf(memoryPath, sizeof memoryPath, "%s/keyboard.mem", folder);
+    memory = fopen(memoryPath, "wb");
     if (memory != NULL)
     {
         fprintf(memory, "%d\n", keyboardType);
