@@ -6,6 +6,7 @@
  */
 #include <stdio.h>
 #include <stdlib.h>
+#include <string.h>
 #include <sys/stat.h>
 
 #define L_OKAY 0
@@ -115,12 +116,12 @@ int LIdentify(short hConnect, void *hwnd, char *lpCfg, char *vendorModel, char *
     {
         return L_OPEN_NOT_DONE;
     }
-    snprintf(lpCfg, 16, "%s", "USB");
-    snprintf(vendorModel, 16, "%s", "LS stand-in");
-    snprintf(fwVersion, 16, "%s", "STUB-1.0");
-    snprintf(dateFw, 16, "%s", "2026-12-10");
-    snprintf(serialNr, 16, "%s", "0000000001");
-    snprintf(boardNr, 16, "%s", "BOARD-0");
-    snprintf(cpldNr, 16, "%s", "CPLD-0");
+    strcpy(lpCfg, "USB");
+    strcpy(vendorModel, "CLX.G75+ LS stand-in");
+    strcpy(fwVersion, "STUB-1.0");
+    strcpy(dateFw, "2026-12-10");
+    strcpy(serialNr, "0000000001");
+    strcpy(boardNr, "BOARD-0");
+    strcpy(cpldNr, "CPLD-0");
     return L_OKAY;
 }

@@ -95,9 +95,9 @@ namespace ValraLor.Tests
 
             main.AboutCommand.Execute(null);
 
-            Assert.Equal(new[] { "STUB-1.0", "LS stand-in" }, main.FirmwareVersion);
+            Assert.Equal(new[] { "STUB-1.0", "CLX.G75+ LS stand-in" }, main.FirmwareVersion);
             Assert.Equal<object>(Information.Infotype.INFO_VERSION, main.MessageBoxOK);
-            Assert.Equal($"Version {main.ProgrammVersion}\nFwVersion: STUB-1.0\nModel: LS stand-in",
+            Assert.Equal($"Version {main.ProgrammVersion}\nFwVersion: STUB-1.0\nModel: CLX.G75+ LS stand-in",
                 new InformationText().InfoText(Information.Infotype.INFO_VERSION));
         }
 

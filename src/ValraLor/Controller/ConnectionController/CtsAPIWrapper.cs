@@ -11,6 +11,10 @@ namespace ValraLor.ConectionController
         /// Name of the used DLL. This DLL wrapps the C function of CtsApi.
         /// </summary>
         private const string dllNameLsApi = "CtsLApi.dll";
+        /// <summary>
+        /// Capacity of each buffer that LIdentify writes into; the native call is not told the size.
+        /// </summary>
+        private const int identifyBufferSize = 256;
         private short hConnect;
 
         /// <summary>
@@ -166,14 +170,14 @@ namespace ValraLor.ConectionController
         /// <param name="firmwareVersion"> Identified Firmwareversion </param>
         public ReplyCode IdentifyReader(ref string[] firmwareVersion)
         {
-            //Create a new StringBuilder for each information to be received from the peripheral:
-            StringBuilder lpCfgOut = new StringBuilder();
-            StringBuilder vendorModel = new StringBuilder();
-            StringBuilder fwVersion = new StringBuilder();
-            StringBuilder dateFw = new StringBuilder();
-            StringBuilder serialNr = new StringBuilder();
-            StringBuilder boardNr = new StringBuilder();
-            StringBuilder cplDsNr = new StringBuilder();
+            //Create a new StringBuilder, large enough, for each information to be received from the peripheral:
+            StringBuilder lpCfgOut = new StringBuilder(identifyBufferSize);
+            StringBuilder vendorModel = new StringBuilder(identifyBufferSize);
+            StringBuilder fwVersion = new StringBuilder(identifyBufferSize);
+            StringBuilder dateFw = new StringBuilder(identifyBufferSize);
+            StringBuilder serialNr = new StringBuilder(identifyBufferSize);
+            StringBuilder boardNr = new StringBuilder(identifyBufferSize);
+            StringBuilder cplDsNr = new StringBuilder(identifyBufferSize);
 
             ReplyCode replyCode;
             try
