@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using GalaSoft.MvvmLight.Messaging;
-using ValraLor.ConectionController;
+using ValraLor.ConnectionController;
 using ValraLor.Controller;
 using ValraLor.Model;
 using ValraLor.ValueConverters.MessageboxTextTypes;

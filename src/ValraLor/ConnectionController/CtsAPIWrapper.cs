@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using EnumKb = ValraLor.Model.EnumKeyboardtype;
 
-namespace ValraLor.ConectionController
+namespace ValraLor.ConnectionController
 {
     public class CtsAPIWrapper
     {

@@ -16,7 +16,7 @@ namespace ValraLor.ValueConverters
             switch (value.GetType().Name)
             {
                 case "ReplyCode":
-                    return ctsAPIWrapperImage.WrapperImage((ConectionController.CtsAPIWrapper.ReplyCode)value);
+                    return ctsAPIWrapperImage.WrapperImage((ConnectionController.CtsAPIWrapper.ReplyCode)value);
 
                 case "Infotype":
                     return informationImage.InfoImage((Controller.Information.Infotype)value);

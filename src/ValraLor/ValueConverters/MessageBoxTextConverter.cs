@@ -16,7 +16,7 @@ namespace ValraLor.ValueConverters
             switch (value.GetType().Name)
             {
                 case "ReplyCode":
-                    return ctsAPIWrapperText.WrapperText((ConectionController.CtsAPIWrapper.ReplyCode)value);
+                    return ctsAPIWrapperText.WrapperText((ConnectionController.CtsAPIWrapper.ReplyCode)value);
 
                 case "Infotype":
                     return informationText.InfoText((Controller.Information.Infotype)value);

@@ -3,7 +3,7 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using System.IO;
-using ConClass = ValraLor.ConectionController;
+using ValraLor.ConnectionController;
 using Data = ValraLor.Model.Data;
 using EnumKb = ValraLor.Model.EnumKeyboardtype;
 
@@ -13,7 +13,7 @@ namespace ValraLor.ViewModel
     {
         private Data dataModel = new Data();
         private object messageBoxOK;
-        private ConClass.CtsAPIWrapper ctsAPIWrapper = new ConClass.CtsAPIWrapper();
+        private CtsAPIWrapper ctsAPIWrapper = new CtsAPIWrapper();
 
         /// <summary>
         /// Initializes a new instance of the MainViewModel class.
@@ -150,12 +150,12 @@ namespace ValraLor.ViewModel
         {
             if (dataModel.Filepath1 == null)
             {
-                MessageBoxOK = ConClass.CtsAPIWrapper.ReplyCode.L_OPEN_FILE_ERROR_OR_NOT_FOUND;
+                MessageBoxOK = CtsAPIWrapper.ReplyCode.L_OPEN_FILE_ERROR_OR_NOT_FOUND;
             }
             else
             {
-                ConClass.CtsAPIWrapper.ReplyCode reply = ctsAPIWrapper.ConnectToReader(ConClass.CtsAPIWrapper.Peripheral.L_75_USB);
-                if (reply == ConClass.CtsAPIWrapper.ReplyCode.L_OKAY)
+                CtsAPIWrapper.ReplyCode reply = ctsAPIWrapper.ConnectToReader(CtsAPIWrapper.Peripheral.L_75_USB);
+                if (reply == CtsAPIWrapper.ReplyCode.L_OKAY)
                 {
                     MessageBoxOK = ctsAPIWrapper.DownloadKeyboardCode(dataModel.SelectedKeyboard, dataModel.Filepath1, dataModel.Filepath2);
                 }
@@ -189,12 +189,12 @@ namespace ValraLor.ViewModel
 
         private void About()
         {
-            ConClass.CtsAPIWrapper.ReplyCode reply = ctsAPIWrapper.ConnectToReader(ConClass.CtsAPIWrapper.Peripheral.L_75_USB);
-            if (reply == ConClass.CtsAPIWrapper.ReplyCode.L_OKAY)
+            CtsAPIWrapper.ReplyCode reply = ctsAPIWrapper.ConnectToReader(CtsAPIWrapper.Peripheral.L_75_USB);
+            if (reply == CtsAPIWrapper.ReplyCode.L_OKAY)
             {
                 string[] firmwareVersion = new string[2];
                 reply = ctsAPIWrapper.IdentifyReader(ref firmwareVersion);
-                if (reply == ConClass.CtsAPIWrapper.ReplyCode.L_OKAY)
+                if (reply == CtsAPIWrapper.ReplyCode.L_OKAY)
                 {
                     dataModel.FirmwareVersion[0] = firmwareVersion[0];
                     dataModel.FirmwareVersion[1] = firmwareVersion[1];
@@ -207,9 +207,9 @@ namespace ValraLor.ViewModel
                     MessageBoxOK = Controller.Information.Infotype.INFO_VERSION;
                 }
             }
-            else if (reply == ConClass.CtsAPIWrapper.ReplyCode.L_UNKNOW_PERIPHERAL_REPLY)
+            else if (reply == CtsAPIWrapper.ReplyCode.L_UNKNOW_PERIPHERAL_REPLY)
             {
-                MessageBoxOK =  ConClass.CtsAPIWrapper.ReplyCode.L_UNKNOW_PERIPHERAL_REPLY;
+                MessageBoxOK =  CtsAPIWrapper.ReplyCode.L_UNKNOW_PERIPHERAL_REPLY;
             }
             else
             {

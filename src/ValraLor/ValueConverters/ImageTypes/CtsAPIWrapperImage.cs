@@ -1,4 +1,4 @@
-using ValraLor.ConectionController;
+using ValraLor.ConnectionController;
 
 namespace ValraLor.ValueConverters.ImageTypes
 {
