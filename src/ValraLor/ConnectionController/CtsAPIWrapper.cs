@@ -88,7 +88,7 @@ namespace ValraLor.ConnectionController
             L_DECODE_ILLEGAL_USE = -1108        //"Number of images sent is greater than 16Mb WithOut rfid or greater thean 96Mb With wrong result type 
         }
 
-        private IntPtr frontImage = new IntPtr(0);
+        private IntPtr frontImage = IntPtr.Zero;
         private IntPtr handle = new IntPtr(-1000);
 
         // Imports the necessary DLL functions: LConnect, LDisconnect, LDownloadKeyboardCode, LIdentify

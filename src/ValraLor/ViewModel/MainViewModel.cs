@@ -112,7 +112,7 @@ namespace ValraLor.ViewModel
 
         private void OpenFile1()
         {
-            Messenger.Default.Send<string>("OpenFile1");
+            Messenger.Default.Send<string>(Model.EnumCommand.OPEN_FILE1);
         }
 
         private bool CanOpenFile1()
@@ -124,7 +124,7 @@ namespace ValraLor.ViewModel
 
         private void OpenFile2()
         {
-            Messenger.Default.Send<string>("OpenFile2");
+            Messenger.Default.Send<string>(Model.EnumCommand.OPEN_FILE2);
         }
 
         private bool CanOpenFile2()
@@ -164,7 +164,7 @@ namespace ValraLor.ViewModel
                     MessageBoxOK = reply;
                 }
             }
-            Messenger.Default.Send<string>("OpenMesBoxOK");
+            Messenger.Default.Send<string>(Model.EnumCommand.OPEN_MES_BOX_OK);
             ctsAPIWrapper.DisconnectFromReader();       
         }
 
@@ -177,7 +177,7 @@ namespace ValraLor.ViewModel
 
         private void CloseMesBoxOk()
         {
-            Messenger.Default.Send<string>("CloseMesBoxOk");
+            Messenger.Default.Send<string>(Model.EnumCommand.CLOSE_MES_BOX_OK);
         }
 
         private bool CanCloseMesBoxOk()
@@ -217,7 +217,7 @@ namespace ValraLor.ViewModel
                 dataModel.FirmwareVersion[1] = "--";
                 MessageBoxOK = Controller.Information.Infotype.INFO_VERSION;
             }
-            Messenger.Default.Send<string>("OpenMesBoxOK");
+            Messenger.Default.Send<string>(Model.EnumCommand.OPEN_MES_BOX_OK);
             ctsAPIWrapper.DisconnectFromReader();
         }
 
