@@ -26,14 +26,14 @@ namespace ValraLor
                         {
                             Model.Data modelData = new Model.Data();
                             string foldername = modelData.ConfigFiles;
-                            Microsoft.Win32.OpenFileDialog dirDlg = new Microsoft.Win32.OpenFileDialog();
-                            dirDlg.Filter = "txt files (*.txt)|*.txt";
-                            dirDlg.InitialDirectory = Path.Combine(currentPath, foldername);
-                            dirDlg.ShowDialog();
+                            Microsoft.Win32.OpenFileDialog fileDialog = new Microsoft.Win32.OpenFileDialog();
+                            fileDialog.Filter = "txt files (*.txt)|*.txt";
+                            fileDialog.InitialDirectory = Path.Combine(currentPath, foldername);
+                            fileDialog.ShowDialog();
 
-                            if (!string.IsNullOrEmpty(dirDlg.FileName))
+                            if (!string.IsNullOrEmpty(fileDialog.FileName))
                             {
-                                ViewModelLocator.MainStatic.Filepath1 = dirDlg.FileName;
+                                ViewModelLocator.MainStatic.Filepath1 = fileDialog.FileName;
                             }
                             break;
                         }
@@ -42,14 +42,14 @@ namespace ValraLor
                         {
                             Model.Data modelData = new Model.Data();
                             string foldername = modelData.ConfigFiles;
-                            Microsoft.Win32.OpenFileDialog dirDlg = new Microsoft.Win32.OpenFileDialog();
-                            dirDlg.Filter = "txt files (*.txt)|*.txt";
-                            dirDlg.InitialDirectory = Path.Combine(currentPath, foldername);
-                            dirDlg.ShowDialog();
+                            Microsoft.Win32.OpenFileDialog fileDialog = new Microsoft.Win32.OpenFileDialog();
+                            fileDialog.Filter = "txt files (*.txt)|*.txt";
+                            fileDialog.InitialDirectory = Path.Combine(currentPath, foldername);
+                            fileDialog.ShowDialog();
 
-                            if (!string.IsNullOrEmpty(dirDlg.FileName))
+                            if (!string.IsNullOrEmpty(fileDialog.FileName))
                             {
-                                ViewModelLocator.MainStatic.Filepath2 = dirDlg.FileName;
+                                ViewModelLocator.MainStatic.Filepath2 = fileDialog.FileName;
                             }
                             break;
                         }

@@ -10,7 +10,7 @@ namespace ValraLor
         }
         public static void Show(string text)
         {
-            MessageBox_OKButton exceptionBox = new MessageBox_OKButton();
+            MessageBox_OKButton messageBox = new MessageBox_OKButton();
 
         }
     }

@@ -177,12 +177,12 @@ namespace ValraLor.ConnectionController
             StringBuilder dateFw = new StringBuilder(identifyBufferSize);
             StringBuilder serialNr = new StringBuilder(identifyBufferSize);
             StringBuilder boardNr = new StringBuilder(identifyBufferSize);
-            StringBuilder cplDsNr = new StringBuilder(identifyBufferSize);
+            StringBuilder cpldNr = new StringBuilder(identifyBufferSize);
 
             ReplyCode replyCode;
             try
             {
-                replyCode = (ReplyCode)LIdentify(hConnect, handle, lpCfgOut, vendorModel, fwVersion, dateFw, serialNr, boardNr, cplDsNr);
+                replyCode = (ReplyCode)LIdentify(hConnect, handle, lpCfgOut, vendorModel, fwVersion, dateFw, serialNr, boardNr, cpldNr);
                 firmwareVersion[0] = fwVersion.ToString();
                 firmwareVersion[1] = vendorModel.ToString();
             }
